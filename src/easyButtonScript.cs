@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class easyButtonScript : MonoBehaviour {
+	void Start () {
+	
+	}
+	void OnClickDown() {
+		GetComponent<TextMesh>().color = Color.white;
+	}
+	/// <summary>
+	/// Difficulty 1 is stored on the persistent globalVariables object before loading, so the level
+	/// scene can read it.
+	/// </summary>
+	void OnClick () {
+		GameObject.Find ("globalVariables").GetComponent<globalVariables> ().complexity = 1;
+		// The globalVariables object must exist in the scene, or Find returns null and this call
+		// throws.
+		Application.LoadLevel ("Level");
+	}
+	void Update () {
+		if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.WP8Player) {
+			if (Input.touchCount == 0) {
+				Color color = new Color (0.96484375f, 0.86328125f, 0.62109375f, 1f);
+				GetComponent<TextMesh> ().color = color;
+			}
+		} else {
+			if (Input.GetMouseButtonUp (0)) {
+				Color color = new Color (0.96484375f, 0.86328125f, 0.62109375f, 1f);
+				GetComponent<TextMesh> ().color = color;
+			}
+		}
+	}
+}

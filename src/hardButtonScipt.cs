@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class hardButtonScipt : MonoBehaviour {
+	void Start () {
+	
+	}
+	void OnClickDown() {
+		GetComponent<TextMesh>().color = Color.white;
+	}
+	/// <summary>
+	/// Difficulty 3 is stored on the persistent object before the level loads.
+	/// </summary>
+	void OnClick () {
+		Debug.Log ("Button!");
+		GameObject.Find ("globalVariables").GetComponent<globalVariables> ().complexity = 3;
+		Application.LoadLevel ("Level");
+	}
+	void Update () {
+		if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.WP8Player) {
+			if (Input.touchCount == 0) {
+				Color color = new Color (0.96484375f, 0.86328125f, 0.62109375f, 1f);
+				GetComponent<TextMesh> ().color = color;
+			}
+		} else {
+			if (Input.GetMouseButtonUp (0)) {
+				Color color = new Color (0.96484375f, 0.86328125f, 0.62109375f, 1f);
+				GetComponent<TextMesh> ().color = color;
+			}
+		}
+	}
+}
