@@ -98,8 +98,7 @@ public static class Game
 
 	static void Click(string name)
 	{
-		GameObject target = GameObject.Find(name);
-		Vector3 at = target ? Camera.main.WorldToScreenPoint(target.transform.position) : new Vector3(-1, -1, 0);
+		Vector3 at = GameObject.Find(name) ? ScreenPoint(name) : new Vector3(-1, -1, 0);
 		if (OnScreen(at))
 			Tap(at);
 		else
