@@ -78,10 +78,10 @@ public static class Game
 
 	static void Pointer(Vector2 at, TouchPhase phase)
 	{
+		Input.mousePosition = at;
 		if (Phone)
 			Input.touches = new[] { new Touch { phase = phase, position = at } };
 		else {
-			Input.mousePosition = at;
 			Input.mouseDown = phase == TouchPhase.Began;
 			Input.mouseUp = phase == TouchPhase.Ended;
 		}

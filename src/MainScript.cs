@@ -315,8 +315,8 @@ public class MainScript : MonoBehaviour {
 								OnTouchEnded (touch.position);
 						}
 				}	
-	
-				if (Input.GetMouseButtonDown (0)) { 
+				// A touch also reads as the mouse button, so the mouse is read only with no touch.
+				else if (Input.GetMouseButtonDown (0)) { 
 						OnTouchBegan (Input.mousePosition);
 				} else if (Input.GetMouseButtonUp (0)) { 
 						OnTouchEnded (Input.mousePosition);

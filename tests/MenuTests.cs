@@ -96,7 +96,8 @@ public class MenuTests : Play
 	{
 		Start(platform: "Android");
 		Run("click buyfulltext");
-		Assert.Contains("[url] market://details?id=com.example.mazegame", Printed);
+		// A tap is a touch and, as Unity reports it too, a mouse press: the store opens once.
+		Assert.Single(Printed.Split('\n'), "[url] market://details?id=com.example.mazegame");
 		Start(platform: "IPhonePlayer");
 		Run("click buyfulltext");
 		Assert.Contains("[url] http://itunes.apple.com/us/app/example-maze-game/id000000000", Printed);

@@ -15,7 +15,10 @@ namespace UnityEngine
 		public static float timeScale = 1, deltaTime, time, realtimeSinceStartup;
 	}
 
-	/// <summary>What the host sets before a frame; presses, releases, touches and keys last that one frame.</summary>
+	/// <summary>
+	/// What the host sets before a frame; presses, releases, touches and keys last that one frame.
+	/// As in Unity by default, a touch beginning or ending also reads as the mouse button's.
+	/// </summary>
 	public static class Input
 	{
 		public static Vector3 mousePosition, acceleration;
@@ -25,8 +28,8 @@ namespace UnityEngine
 
 		public static int touchCount => touches.Length;
 		public static Touch GetTouch(int index) => touches[index];
-		public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
-		public static bool GetMouseButtonUp(int button) => button == 0 && mouseUp;
+		public static bool GetMouseButtonDown(int button) => button == 0 && (mouseDown || touches.Any(t => t.phase == TouchPhase.Began));
+		public static bool GetMouseButtonUp(int button) => button == 0 && (mouseUp || touches.Any(t => t.phase == TouchPhase.Ended));
 		public static bool GetKeyDown(KeyCode key) => key == KeyCode.Escape && escape;
 		public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out float value) ? value : 0;
 
