@@ -106,6 +106,15 @@ public class MainScript : MonoBehaviour {
 		interst = false;
 	}
 
+	// The interstitial goes with the round, and the next round creates its own.
+	void OnDestroy ()
+	{
+		if (interstitial!=null)
+		{
+			interstitial.Destroy();
+		}
+	}
+
 	void BeginGame()
 	{
 		if (Application.systemLanguage == SystemLanguage.Russian) {

@@ -38,6 +38,11 @@ public class MenuScript : MonoBehaviour {
 			GameObject.Find("buyfulltext").GetComponent<TextMesh>().text="Click here to remove ads\nand to add new extreme level";
 		}
 	}
+
+	// The banner goes with the menu, and the next visit creates its own.
+	void OnDestroy () {
+		bannerView.Destroy();
+	}
 	
 	// Update is called once per frame
 	void Update () {

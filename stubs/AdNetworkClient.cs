@@ -1,7 +1,7 @@
 // Stand-in for the ad network: the platform client behind the plugin's banner and interstitial
 // interfaces. Like the network, it answers a load some frames later: loaded for an ad unit id,
-// failed with a message for an empty one. What it shows is a line on standard output. It is
-// compiled into the game's assembly, since the client interfaces are internal.
+// failed with a message for an empty one. What it shows or destroys is a line on standard output.
+// It is compiled into the game's assembly, since the client interfaces are internal.
 namespace GoogleMobileAds.Common
 {
     using System;
@@ -18,6 +18,7 @@ namespace GoogleMobileAds.Common
         private string kind;
         private AdPosition position;
         private bool loaded;
+        private bool destroyed;
 
         // The listener hears of loads and closes; a banner has none.
         public AdNetworkClient(IAdListener listener)
@@ -43,6 +44,10 @@ namespace GoogleMobileAds.Common
             Say("requested for ad unit '" + adUnitId + "'" + (listener == null ? " at the " + position : string.Empty));
             Engine.Later(LoadFrames, () =>
             {
+                if (destroyed)
+                {
+                    return;
+                }
                 if (string.IsNullOrEmpty(adUnitId))
                 {
                     Say("failed to load: no ad unit id");
@@ -77,7 +82,7 @@ namespace GoogleMobileAds.Common
 
         public void DestroyBannerView()
         {
-            loaded = false;
+            Destroy();
         }
 
         public bool IsLoaded()
@@ -99,7 +104,15 @@ namespace GoogleMobileAds.Common
 
         public void DestroyInterstitial()
         {
+            Destroy();
+        }
+
+        // A destroyed ad answers no load; one on the screen is still closed by the person.
+        private void Destroy()
+        {
             loaded = false;
+            destroyed = true;
+            Say("destroyed");
         }
 
         private void Say(string what)

@@ -10,6 +10,8 @@ public class AdsTests : Play
 		Game.Frames(25);
 		Assert.Contains("[ads] SmartBanner banner requested for ad unit 'YOUR_ANDROID_BANNER_AD_UNIT_ID' at the Bottom", Printed);
 		Assert.Contains("[ads] SmartBanner banner shown at the Bottom of the screen", Printed);
+		Run("click easytext");
+		Assert.Contains("[ads] SmartBanner banner destroyed", Printed);
 		Start();
 		Game.Frames(25);
 		Assert.Contains("[ads] SmartBanner banner failed to load: no ad unit id", Printed);

@@ -120,8 +120,12 @@ namespace UnityEngine
 			objects.RemoveAll(g => g.destroyed);
 		}
 
+		/// <summary>Scripts that woke hear OnDestroy once, as their object goes.</summary>
 		static void Kill(GameObject g)
 		{
+			if (!g.destroyed)
+				foreach (MonoBehaviour s in g.components.OfType<MonoBehaviour>().Where(s => s.awake))
+					Call(s, "OnDestroy");
 			g.destroyed = true;
 			foreach (Transform child in g.transform.children)
 				Kill(child.gameObject);
