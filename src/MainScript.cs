@@ -275,15 +275,15 @@ public class MainScript : MonoBehaviour {
 		if(!stopGame)
 		{
 			time1+=Time.deltaTime;
-			// minutes holds whole seconds and seconds holds hundredths, so 12.345 shows as 12.34.
-			int minutes = Mathf.FloorToInt(time1);
-			int seconds = Mathf.FloorToInt((time1 - minutes)*100f);
+			// Whole seconds and hundredths, so 12.345 shows as 12.34.
+			int seconds = Mathf.FloorToInt(time1);
+			int hundredths = Mathf.FloorToInt((time1 - seconds)*100f);
 			if (Application.systemLanguage == SystemLanguage.Russian) {
-				gT1.text="Время: "+minutes.ToString()+"."+seconds.ToString("00");
-				gT2.text="Время: "+minutes.ToString()+"."+seconds.ToString("00");
+				gT1.text="Время: "+seconds.ToString()+"."+hundredths.ToString("00");
+				gT2.text="Время: "+seconds.ToString()+"."+hundredths.ToString("00");
 			} else {
-				gT1.text="Time: "+minutes.ToString()+"."+seconds.ToString("00");
-				gT2.text="Time: "+minutes.ToString()+"."+seconds.ToString("00");
+				gT1.text="Time: "+seconds.ToString()+"."+hundredths.ToString("00");
+				gT2.text="Time: "+seconds.ToString()+"."+hundredths.ToString("00");
 			}
 		}
 		else
@@ -293,8 +293,8 @@ public class MainScript : MonoBehaviour {
 			if(!gameOver){
 				gameOver = true;
 				paused = true;
-						int minutes = Mathf.FloorToInt(time1);
-				int seconds = Mathf.FloorToInt((time1 - minutes)*100f);
+						int seconds = Mathf.FloorToInt(time1);
+				int hundredths = Mathf.FloorToInt((time1 - seconds)*100f);
 				// GetFloat returns 0 for a missing key, so 0 means this level has no record yet.
 				if(PlayerPrefs.GetFloat("Record "+complexity.ToString())==0f || PlayerPrefs.GetFloat("Record "+complexity.ToString())>time1)
 				{
@@ -304,9 +304,9 @@ public class MainScript : MonoBehaviour {
 				PlayerPrefs.SetFloat("Time "+complexity.ToString(),PlayerPrefs.GetFloat("Time "+complexity.ToString())+time1);
 				PlayerPrefs.SetInt("Done "+complexity.ToString(),PlayerPrefs.GetInt("Done "+complexity.ToString())+1);
 				if (Application.systemLanguage == SystemLanguage.Russian) {
-					GameObject.Find("timeWinText").GetComponent<TextMesh>().text=minutes.ToString()+"."+seconds.ToString("00")+" сек.";
+					GameObject.Find("timeWinText").GetComponent<TextMesh>().text=seconds.ToString()+"."+hundredths.ToString("00")+" сек.";
 				} else {
-					GameObject.Find("timeWinText").GetComponent<TextMesh>().text=minutes.ToString()+"."+seconds.ToString("00")+" sec";
+					GameObject.Find("timeWinText").GetComponent<TextMesh>().text=seconds.ToString()+"."+hundredths.ToString("00")+" sec";
 				}
 				WinBox.position = new Vector3(0,WinBox.position.y,WinBox.position.z);
 				GameObject.Find("youdiditText").GetComponent<AudioSource>().audio.Play();
