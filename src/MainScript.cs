@@ -238,7 +238,7 @@ public class MainScript : MonoBehaviour {
 		}
 		// The exit goes in the last column (x 4.7 for width 20) on a random row centre: for height
 		// 15, z runs from -3.5 to 3.5 in steps of 0.5.
-		Transform meta = Instantiate(exitObject,new Vector3(mazeWidth/4f-0.3f,0,(Random.Range(0,mazeHeight)/2f - (mazeHeight-1)/4f)),Quaternion.identity) as Transform;
+		Instantiate(exitObject,new Vector3(mazeWidth/4f-0.3f,0,(Random.Range(0,mazeHeight)/2f - (mazeHeight-1)/4f)),Quaternion.identity);
 
 		maze = new int[mazeHeight,mazeWidth];
 		// Reseeds from the generator's own stream, after the material, ball and exit draws.
@@ -309,7 +309,7 @@ public class MainScript : MonoBehaviour {
 					GameObject.Find("timeWinText").GetComponent<TextMesh>().text=seconds.ToString()+"."+hundredths.ToString("00")+" sec";
 				}
 				WinBox.position = new Vector3(0,WinBox.position.y,WinBox.position.z);
-				GameObject.Find("youdiditText").GetComponent<AudioSource>().audio.Play();
+				GameObject.Find("youdiditText").GetComponent<AudioSource>().Play();
 			}
 		}
 
@@ -360,7 +360,7 @@ public class MainScript : MonoBehaviour {
 		GameObject recordSprite = GameObject.Find("recordSprite");
 		yield return StartCoroutine(WaitForRealSeconds(1));
 		recordSprite.GetComponent<SpriteRenderer>().enabled=true;
-		recordSprite.GetComponent<AudioSource>().audio.Play();
+		recordSprite.GetComponent<AudioSource>().Play();
 		yield return null;
 	}
 	
@@ -437,7 +437,7 @@ public class MainScript : MonoBehaviour {
 		int i = 0;
 		// Only rolls that land on an already-joined pair count, so the loop always ends, at the
 		// latest once the row is one set.
-		while (i<Mathf.Floor(mazeWidth/2)){
+		while (i<mazeWidth/2){
 			// The bound is exclusive, so roll+1 stays in the row; the last column's right wall is
 			// never removed and forms the right border.
 			int roll = Random.Range(0,mazeWidth-1);
@@ -503,7 +503,7 @@ public class MainScript : MonoBehaviour {
 			i = 0;
 			// Extra downward openings. It stops after 4 rolls hit carried cells; an uncarried cell
 			// still has its bottom wall, so each such roll opens one.
-			while (i<Mathf.Floor(4)) {
+			while (i<4) {
 				int roll = Random.Range(0,mazeWidth);
 				if (mazeString[roll]>0) i++;
 				else 

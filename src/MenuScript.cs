@@ -26,7 +26,7 @@ public class MenuScript : MonoBehaviour {
 		// it at 0.
 		Time.timeScale = 1;
 		// Tilt play gives no touches for long stretches, so the screen is kept from sleeping.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		if (Application.systemLanguage == SystemLanguage.Russian) {
 				GameObject.Find ("statisticsButton").GetComponent<TextMesh> ().text = "Статистика";
 				GameObject.Find ("easytext").GetComponent<TextMesh> ().text = "Легко";

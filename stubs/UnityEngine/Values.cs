@@ -70,7 +70,6 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public static float Floor(float f) => (float)System.Math.Floor(f);
 		public static int FloorToInt(float f) => (int)System.Math.Floor(f);
 	}
 
