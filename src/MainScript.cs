@@ -39,7 +39,7 @@ public class MainScript : MonoBehaviour {
 	/// <summary>
 	/// Next unused set id; ids start at 1, so a 0 in mazeString means the cell has no set yet.
 	/// </summary>
-	private int mazeArray;
+	private int nextSetId;
 	/// <summary>
 	/// Set id per column of the current row; cells with equal ids are already joined.
 	/// </summary>
@@ -413,10 +413,10 @@ public class MainScript : MonoBehaviour {
 	/// </summary>
 	void GenerateMaze(){
 		// In the first row every column is its own set, ids 1 to mazeWidth.
-		mazeArray = 1;
+		nextSetId = 1;
 		for (int i=0;i<mazeWidth;i++){
-			mazeString[i]=mazeArray;
-			mazeArray++;
+			mazeString[i]=nextSetId;
+			nextSetId++;
 		}
 		for (int i1=0;i1<mazeHeight;i1++) {
 			for (int j1=0;j1<mazeWidth;j1++) {
@@ -465,12 +465,12 @@ public class MainScript : MonoBehaviour {
 			
 			// Lists sets already handled. Its size exceeds the count of distinct ids, and its zero
 			// entries never match, since live ids start at 1.
-			int[] mazeStringExc = new int[mazeArray];
+			int[] mazeStringExc = new int[nextSetId];
 			int excPtr = 0;
 			for (int i2=0;i2<mazeWidth;i2++) {
 				int currStringNum = mazeStringPrev[i2];
 				bool isCheck = false;
-				for (int k=0;k<mazeArray;k++) {
+				for (int k=0;k<nextSetId;k++) {
 					if (mazeStringExc[k]==currStringNum) isCheck = true;
 				}
 				
@@ -516,8 +516,8 @@ public class MainScript : MonoBehaviour {
 			// Cells not reached from above start new sets.
 			for (int i3=0;i3<mazeWidth;i3++) {
 				if (mazeString[i3]==0) {
-				mazeString[i3]=mazeArray;
-				mazeArray++;
+				mazeString[i3]=nextSetId;
+				nextSetId++;
 				}
 			}
 		}

@@ -71,10 +71,10 @@ public class MenuScript : MonoBehaviour {
 			// brings the menu back; otherwise Escape quits.
 			if(GameObject.Find("statisticsCube").transform.position.x<10)
 			{
-				Transform menuButton = GameObject.Find ("menuCube").transform;
-				menuButton.position = new Vector3(2.3f,menuButton.position.y,menuButton.position.z);
-				Transform statButton = GameObject.Find ("statisticsCube").transform;
-				statButton.position = new Vector3(20.5f,statButton.position.y,statButton.position.z);
+				Transform menuCube = GameObject.Find ("menuCube").transform;
+				menuCube.position = new Vector3(2.3f,menuCube.position.y,menuCube.position.z);
+				Transform statisticsCube = GameObject.Find ("statisticsCube").transform;
+				statisticsCube.position = new Vector3(20.5f,statisticsCube.position.y,statisticsCube.position.z);
 			}
 			else
 				Application.Quit();
